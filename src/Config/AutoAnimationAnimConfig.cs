@@ -1,0 +1,11 @@
+namespace GalsaNia.Unity.AnimationSystem.Config
+{
+    [System.Serializable]
+    public class AutoAnimationAnimConfig
+    {
+        /// <summary>
+        /// Weight of this animation in a weighted pick.
+        /// </summary>
+        public float Chance { get; set; }
+    }
+}
