@@ -29,10 +29,10 @@ reference.pos_y = new AnimationCurve(new Keyframe(0, 1), new Keyframe(2, 1));
 reference.rot_y = new AnimationCurve(new Keyframe(0, 0), new Keyframe(2, 90));
 Vector3 pos = reference.GetReferencePosition(1);
 Quaternion rot = reference.GetReferenceRotation(1);
-Vector3 half = reference.GetNormalizedReferencePosition(0.25f);
+Vector3 quarter = reference.GetNormalizedReferencePosition(0.25f);
 Console.WriteLine("length: " + reference.Length + " s");
 Console.WriteLine("at 1 s: position (" + pos.x + ", " + pos.y + ", " + pos.z + "), rotation (" + rot.x + ", " + rot.y + ", " + rot.z + ", " + rot.w + ")");
-Console.WriteLine("at 0.25 of the length: position (" + half.x + ", " + half.y + ", " + half.z + ")");
+Console.WriteLine("at 0.25 of the length: position (" + quarter.x + ", " + quarter.y + ", " + quarter.z + ")");
 
 // Pick the next animation by chance.
 var configs = new[] { new AutoAnimationAnimConfig { Chance = 1 }, new AutoAnimationAnimConfig { Chance = 3 }, new AutoAnimationAnimConfig { Chance = 0 } };

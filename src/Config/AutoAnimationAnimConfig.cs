@@ -1,6 +1,5 @@
 namespace GalsaNia.Unity.AnimationSystem.Config
 {
-    [System.Serializable]
     public class AutoAnimationAnimConfig
     {
         /// <summary>
