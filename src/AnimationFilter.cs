@@ -13,7 +13,7 @@ namespace GalsaNia.Unity.AnimationSystem
                 total += a.Chance;
             // Weighted pick: with chances 1 and 3, a draw of 2.5 passes the first and returns the
             // second.
-            float pick = UnityEngine.Random.Range(0.00f, total);
+            float pick = UnityEngine.Random.Range(0f, total);
             // A zero total, or a draw of exactly zero, yields no animation.
             if (pick == 0)
                 return null;
